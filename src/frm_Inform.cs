@@ -74,6 +74,9 @@ namespace GalviVik
 
         private void frm_Inform_Load(object sender, System.EventArgs e)
         {
+            receiver = new Thread(new ThreadStart(CloseInform));
+            receiver.IsBackground = true;
+            receiver.Start();
         }
         /// <summary>
         /// Each added link uses this form's current PopUpState and UserName, so set both before

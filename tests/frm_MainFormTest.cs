@@ -92,5 +92,20 @@ namespace GalviVik
             Assert.AreEqual(count, Application.OpenForms.Count);
             Assert.AreSame(chatForm, OpenForm<Form>("An"));
         }
+
+        [Test]
+        public void NoticeClosesItselfAfter30Seconds()
+        {
+            frm_Inform inform = Inform(1, "An");
+            DateTime start = DateTime.Now;
+            while (!inform.IsDisposed && DateTime.Now - start < TimeSpan.FromSeconds(35))
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+            Assert.IsTrue(inform.IsDisposed);
+            Assert.Greater(DateTime.Now - start, TimeSpan.FromSeconds(29));
+            Assert.IsFalse(mainForm.IsDisposed);
+        }
     }
 }
