@@ -88,7 +88,7 @@ namespace GalviVik
             Point po;
 
             llb = new LinkLabel();
-            po = new Point(0, 0);
+            po = new Point(0, this.ClientSize.Height);
             llb.Location = po;
             if (popUpState == 1)
             {
@@ -107,6 +107,7 @@ namespace GalviVik
             if (llb.Text.Length > l)
                 l = llb.Text.Length;
             this.Controls.Add(llb);
+            this.ClientSize = new Size(this.ClientSize.Width, llb.Bottom);
         }
 
         #region CloseInform

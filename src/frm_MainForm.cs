@@ -47,6 +47,7 @@ namespace GalviVik
                 inform.PopUpState = popUpState;
                 inform.UserName = userName;
                 inform.AddLink();
+                inform.Top = Screen.PrimaryScreen.WorkingArea.Bottom - inform.Height;
             }
         }
 
