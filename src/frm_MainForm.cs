@@ -38,17 +38,16 @@ namespace GalviVik
             {
                 inform = new frm_Inform(this, popUpState, userName);
                 inform.Tag = userName;
-                Rectangle area = Screen.PrimaryScreen.WorkingArea;
-                inform.Location = new Point(area.Right - inform.Width, area.Bottom - inform.Height);
-                inform.Show();
             }
             else
             {
                 inform.PopUpState = popUpState;
                 inform.UserName = userName;
                 inform.AddLink();
-                inform.Top = Screen.PrimaryScreen.WorkingArea.Bottom - inform.Height;
             }
+            Rectangle area = Screen.PrimaryScreen.WorkingArea;
+            inform.Location = new Point(area.Right - inform.Width, area.Bottom - inform.Height);
+            inform.Show();
         }
 
         /// <summary>
