@@ -18,7 +18,7 @@ namespace GalviVik
         /// </summary>
         private System.ComponentModel.IContainer components = null;
         private Thread receiver;
-        private frm_MainForm mainFrom;
+        private frm_MainForm mainForm;
         private int popUpState;
         private int l;
 
@@ -40,7 +40,7 @@ namespace GalviVik
             //
             InitializeComponent();
             userName = username;
-            mainFrom = _mainForm;
+            mainForm = _mainForm;
             PopUpState = _popUpState;
             // State 1 means the contact signed in and 0 means signed out; any other value leaves
             // the designer placeholder text in place.
@@ -130,7 +130,7 @@ namespace GalviVik
         {
             // The chat to open is found from this form's Tag, so Tag must be set before the link
             // can be clicked.
-            mainFrom.ChatFormActivate(this.Tag.ToString());
+            mainForm.ChatFormActivate(this.Tag.ToString());
         }
 
 		#region Windows Form Designer generated code
