@@ -20,7 +20,7 @@ namespace GalviVik
         private Thread receiver;
         private frm_MainForm mainForm;
         private int popUpState;
-        private int l;
+        private int longestTextLength;
 
         /// <summary>
         /// Constructor
@@ -54,12 +54,12 @@ namespace GalviVik
                 // A sign-out notice is disabled so it cannot be clicked to open a chat.
                 llbl_UserInform.Enabled = false;
             }
-            // l holds the longest notice text in characters, e.g. "An đăng nhập" gives 12.
-            l = llbl_UserInform.Text.Length;
+            // longestTextLength holds the longest notice text in characters, e.g. "An đăng nhập" gives 12.
+            longestTextLength = llbl_UserInform.Text.Length;
         }
-        public int L
+        public int LongestTextLength
         {
-            get { return l; }
+            get { return longestTextLength; }
         }
         public int PopUpState
         {
@@ -103,9 +103,9 @@ namespace GalviVik
             llb.AutoSize = true;
             llb.Anchor = AnchorStyles.Right;
             llb.TextAlign = ContentAlignment.MiddleCenter;
-            // Keeps l at the longest text so far rather than the latest.
-            if (llb.Text.Length > l)
-                l = llb.Text.Length;
+            // Keeps longestTextLength at the longest text so far rather than the latest.
+            if (llb.Text.Length > longestTextLength)
+                longestTextLength = llb.Text.Length;
             this.Controls.Add(llb);
             this.ClientSize = new Size(this.ClientSize.Width, llb.Bottom);
         }

@@ -74,7 +74,7 @@ namespace GalviVik
             Assert.AreEqual("Nguyen Van Binh đăng xuất", inform.Controls[1].Text);
             Assert.IsFalse(inform.Controls[1].Enabled);
             Assert.AreEqual("Chi đăng nhập", inform.Controls[2].Text);
-            Assert.AreEqual("Nguyen Van Binh đăng xuất".Length, inform.L);
+            Assert.AreEqual("Nguyen Van Binh đăng xuất".Length, inform.LongestTextLength);
             // Each added notice stands below the one before it, inside the popup, which stays on screen.
             Assert.AreEqual(inform.Controls[0].Bottom, inform.Controls[1].Top);
             Assert.AreEqual(inform.Controls[1].Bottom, inform.Controls[2].Top);
