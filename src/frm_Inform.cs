@@ -17,7 +17,7 @@ namespace GalviVik
         /// Required designer variable.
         /// </summary>
         private System.ComponentModel.IContainer components = null;
-        private Thread receiver;
+        private Thread closeThread;
         private frm_MainForm mainForm;
         private int popUpState;
         private int longestTextLength;
@@ -74,9 +74,9 @@ namespace GalviVik
 
         private void frm_Inform_Load(object sender, System.EventArgs e)
         {
-            receiver = new Thread(new ThreadStart(CloseInform));
-            receiver.IsBackground = true;
-            receiver.Start();
+            closeThread = new Thread(new ThreadStart(CloseInform));
+            closeThread.IsBackground = true;
+            closeThread.Start();
         }
         /// <summary>
         /// Each added link uses this form's current PopUpState and UserName, so set both before
