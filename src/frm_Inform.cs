@@ -85,11 +85,9 @@ namespace GalviVik
         public void AddLink()
         {
             LinkLabel llb;
-            Point po;
 
             llb = new LinkLabel();
-            po = new Point(0, this.ClientSize.Height);
-            llb.Location = po;
+            llb.Location = new Point(0, this.ClientSize.Height);
             if (popUpState == 1)
             {
                 llb.Text = UserName + " đăng nhập";
